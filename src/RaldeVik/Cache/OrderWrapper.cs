@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Drawing;
+using RaldeVik.Objects;
+
+namespace RaldeVik.Cache
+{
+    [Serializable]
+    class OrderWrapper
+    {
+        /// <summary>
+        /// Slot 0 of each brush array is null, meaning no colour for that value.
+        /// </summary>
+        public static Brush[] RES_COM_BRUSH = new Brush[] { null, Brushes.LightBlue, Brushes.Beige };
+        public static Brush[] STOCK_ORDER_BRUSH = new Brush[] { null, Brushes.LimeGreen, Brushes.Tomato, Brushes.Purple };
+        public static Brush[] SEAL_BRUSH = new Brush[] { null, Brushes.Purple, Brushes.LimeGreen };
+        public Jobcard order;
+        public Hashtable Jobs = new Hashtable();
+        public Hashtable RepairJobcards = new Hashtable();
+        public Hashtable stock = new Hashtable();
+        public OrderWrapper(Jobcard order, Hashtable jobsTable)
+        {
+            this.order = order;
+            setJobs(jobsTable);
+
+            // Trailing "-1" keeps the IN list valid when there are no jobs, e.g. "12,15,-1" or
+            // just "-1".
+            String jobsIds = "";
+            foreach (JobsWrapper job in Jobs.Values)
+            {
+                jobsIds += job.job.id + ",";
+            }
+            jobsIds += "-1";
+            ArrayList stockArrayList = RaldeVikCache.getCache().connect.retrieveAll(new stock_as_is(), "WHERE job_id in ( " + jobsIds + ")");
+
+            if (stockArrayList.Count > 0)
+            {
+                Parallel.ForEach(stockArrayList.Cast<stock_as_is>().ToList(), delegate (stock_as_is st)
+                {
+                    try
+                    {
+                        // Hashtable writes are not safe from several threads, so each add takes
+                        // the lock.
+                        lock (stock)
+                        {
+                            // Only the first stock row per job_id is kept; a duplicate key throws
+                            // and is swallowed.
+                            stock.Add(st.job_id, st);
+                        }
+                    }
+                    catch
+                    {
+                    }
+                });
+            }
+
+        }
+
+        private void setJobs(Hashtable jobsTable)
+        {
+            // Null means read jobs from the shared cache instead of the given table.
+            if (jobsTable == null)
+            {
+                foreach (JobsWrapper jobTable in RaldeVikCache.getCache().RaldeVikWrapper.Jobs.Values)
+                {
+                    if (jobTable.job.order == this.order.id)
+                    {
+                        if (jobTable.job.deleted == "no")
+                        {
+                            // Add throws if the same job id shows up twice among the scanned
+                            // values.
+                            this.Jobs.Add(jobTable.job.id, jobTable);
+                        }
+                        else
+                        {
+                            this.Jobs.Remove(jobTable.job.id);
+                        }
+                    }
+                }
+            }
+            else
+            {
+                foreach (JobsWrapper jobTable in jobsTable.Values)
+                {
+                    if (jobTable.job.order == this.order.id)
+                    {
+                        if (jobTable.job.deleted == "no")
+                        {
+                            this.Jobs.Add(jobTable.job.id, jobTable);
+                        }
+                        else
+                        {
+                            this.Jobs.Remove(jobTable.job.id);
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SELTEZA.Histogram
+{
+    /// <summary>
+    /// The index identifies which histogram bar was clicked.
+    /// </summary>
+    public delegate void HistogramClickEventHandler( int index );
+}
