@@ -447,7 +447,6 @@ namespace RaldeVik.MYSQL
                 str += ")";
                 //END INSERT QUERY STRINGS
                 command.CommandText = str;
-                command.Prepare();
                 //ADDING VALUES TO THE INSERT CUSTOM VALUES
                 foreach (PropertyInfo prop in props)
                 {
@@ -473,6 +472,7 @@ namespace RaldeVik.MYSQL
                     }
 
                 }
+                command.Prepare();
                 command.ExecuteNonQuery();
                 connection.Close();
                 //FINALLY RETURN THE NEW ID OBJECT . GET THE LATEST REQUEST DESCENDING LIMIT 1
@@ -533,8 +533,6 @@ namespace RaldeVik.MYSQL
                 //COMPLETING UPDATE STRING NOW PROCEED WITH VALUES MAPPING
                 foreach (PropertyInfo prop in props)
                 {
-                    command.CommandText = str;
-                    command.Prepare();
                     if (prop.Name != "id" && prop.Name != "created" && prop.Name != "modified")
                     {
                         object Fvalue = prop.GetValue(obj, null);
@@ -557,6 +555,8 @@ namespace RaldeVik.MYSQL
                         }
                     }
                 }
+                command.CommandText = str;
+                command.Prepare();
                 command.ExecuteNonQuery();
             }
             catch (Exception e)
@@ -575,9 +575,13 @@ namespace RaldeVik.MYSQL
             {
                 string server = Application.UserAppDataRegistry.GetValue("SERVER", "")?.ToString();
                 string conStr = "SERVER = files-db.example; DATABASE = files_db; UID = <db-user>; PASSWORD = <db-password>";
-                if (obj != null && obj.GetType() != typeof(Efile))
+                if (obj == null || obj.GetType() != typeof(Efile))
                 {
                     conStr = "SERVER = main-db.example; DATABASE = main_db; UID = <db-user>; PASSWORD = <db-password>";
+                }
+                if (!string.IsNullOrEmpty(server))
+                {
+                    conStr = new MySqlConnectionStringBuilder(conStr) { Server = server }.ConnectionString;
                 }
                 connection = new MySqlConnection(conStr);
             }
