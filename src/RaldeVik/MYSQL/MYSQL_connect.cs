@@ -686,8 +686,27 @@ namespace RaldeVik.MYSQL
             return arrayList;
         }
 
+        /// <summary>
+        /// Runs each line, in order, as a statement on the main database.
+        /// </summary>
+        /// <param name="lines"></param>
         public void RunUpdates(ArrayList lines)
         {
+            try
+            {
+                connection = openConnection(null);
+                command = connection.CreateCommand();
+                connection.Open();//Connection
+                foreach (string line in lines)
+                {
+                    command.CommandText = line;
+                    command.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                connection.Close();//CLOSE QUERY CONNECTION
+            }
         }
         #endregion
     }
