@@ -1,4 +1,5 @@
 using System.Collections;
+using RaldeVik.MYSQL;
 using RaldeVik.Objects;
 
 namespace RaldeVik.Cache
@@ -19,26 +20,27 @@ namespace RaldeVik.Cache
         public RaldeVikWrapper(Employee employee)
         {
             this.employee = employee;
+            MYSQL_connect connect = RaldeVikCache.getCache().connect;
             // Deleted jobs are kept too: OrderWrapper.setJobs drops them per order.
-            foreach (Jobs job in RaldeVikCache.getCache().connect.retrieveAll(new Jobs(), ""))
+            foreach (Jobs job in connect.retrieveAll(new Jobs(), ""))
             {
                 Jobs[job.id] = new JobsWrapper(job);
             }
-            foreach (Leads leads in RaldeVikCache.getCache().connect.retrieveAll(new Leads(), ""))
+            foreach (Leads leads in connect.retrieveAll(new Leads(), ""))
             {
                 if (leads.deleted == "no")
                 {
                     Leads[leads.id] = new LeadsWrapper(leads);
                 }
             }
-            foreach (Employee emp in RaldeVikCache.getCache().connect.retrieveAll(new Employee(), ""))
+            foreach (Employee emp in connect.retrieveAll(new Employee(), ""))
             {
                 if (emp.deleted == "no")
                 {
                     Employees[emp.id] = new EmployeeWrapper(emp);
                 }
             }
-            foreach (Labour_Rate labourRate in RaldeVikCache.getCache().connect.retrieveAll(new Labour_Rate(), ""))
+            foreach (Labour_Rate labourRate in connect.retrieveAll(new Labour_Rate(), ""))
             {
                 if (labourRate.deleted == "no")
                 {
