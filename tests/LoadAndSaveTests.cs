@@ -1,5 +1,7 @@
 using System.Collections;
 using System.Linq;
+using System.Threading.Tasks;
+using MySql.Data.MySqlClient;
 using RaldeVik.MYSQL;
 using RaldeVik.Objects;
 using Xunit;
@@ -41,10 +43,29 @@ namespace Tests
         }
 
         [Fact]
-        public void failingQueriesGiveAnEmptyListAndACountOfNought()
+        public void twoUsersSavingAtOnceEachGetTheirOwnRowBack()
         {
-            Assert.Empty(connect.retrieveAll(new Jobcard(), "WHERE no_such_column = 1"));
-            Assert.Equal(0, connect.getCountOforders(new Jobcard(), "WHERE no_such_column = 1"));
+            Parallel.For(0, 2, user =>
+            {
+                MYSQL_connect own = new MYSQL_connect();
+                for (int i = 0; i < 20; i++)
+                {
+                    string name = TestDatabase.unique();
+                    Assert.Equal(name, ((Suppliers)own.save(new Suppliers { supplier_name = name })).supplier_name);
+                }
+            });
+        }
+
+        [Fact]
+        public void failingQueriesThrow()
+        {
+            string badFilter = "WHERE no_such_column = 1";
+            Assert.Throws<MySqlException>(() => connect.retrieveAll(new Jobcard(), badFilter));
+            Assert.Throws<MySqlException>(() => connect.retrieveAllFunds(badFilter));
+            Assert.Throws<MySqlException>(() => connect.retrieveEfile(new Efile(), badFilter));
+            Assert.Throws<MySqlException>(() => connect.getCountOforders(new Jobcard(), badFilter));
+            Assert.Throws<MySqlException>(() => connect.getSumOfMetres(new Jobcard(), badFilter, 1));
+            Assert.Throws<MySqlException>(() => connect.getSUMGeneric(new Jobcard(), badFilter, 0, "total_funds"));
         }
     }
 }

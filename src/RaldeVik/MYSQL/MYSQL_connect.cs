@@ -48,7 +48,7 @@ namespace RaldeVik.MYSQL
                 this.Reader = this.command.ExecuteReader();//RUN QUERY
                 tmp_array = returnObjectData(obj, Reader);
             }
-            catch (Exception e) { }
+            catch (Exception e) { throw e; }
             finally
             {
                 this.connection.Close();//CLOSE QUERY CONNECTION
@@ -100,7 +100,7 @@ namespace RaldeVik.MYSQL
             }
             catch (Exception e)
             {
-
+                throw e;
             }
             finally
             {
@@ -125,7 +125,7 @@ namespace RaldeVik.MYSQL
             }
             catch (Exception e)
             {
-
+                throw e;
             }
             finally
             {
@@ -175,7 +175,7 @@ namespace RaldeVik.MYSQL
             }
             catch (Exception e)
             {
-
+                throw e;
             }
             finally
             {
@@ -214,7 +214,7 @@ namespace RaldeVik.MYSQL
             }
             catch (Exception e)
             {
-
+                throw e;
             }
             finally
             {
@@ -243,7 +243,7 @@ namespace RaldeVik.MYSQL
             }
             catch (Exception e)
             {
-
+                throw e;
             }
             finally
             {
@@ -392,8 +392,7 @@ namespace RaldeVik.MYSQL
                     }
                     else
                     {
-                        Result = obj;
-                        update(obj);
+                        Result = update(obj) ? obj : null;
                     }
                     break;
                 }
@@ -475,8 +474,8 @@ namespace RaldeVik.MYSQL
                 command.Prepare();
                 command.ExecuteNonQuery();
                 connection.Close();
-                //FINALLY RETURN THE NEW ID OBJECT . GET THE LATEST REQUEST DESCENDING LIMIT 1
-                tmp = retrieveAll(obj, "ORDER BY id DESC LIMIT 1")[0];
+                //FINALLY RETURN THE NEW ID OBJECT . THE ROW WITH THE ID THAT THIS INSERT GOT
+                tmp = retrieveAll(obj, "WHERE id = " + command.LastInsertedId)[0];
             }
             catch (Exception e)
             {
@@ -489,8 +488,9 @@ namespace RaldeVik.MYSQL
             return tmp;
         }
 
-        public void update(object obj)
+        public bool update(object obj)
         {//INITIATE CONNECTION OPENING
+            bool ret = false;
             try
             {
                 connection = openConnection(obj);
@@ -558,6 +558,7 @@ namespace RaldeVik.MYSQL
                 command.CommandText = str;
                 command.Prepare();
                 command.ExecuteNonQuery();
+                ret = true;
             }
             catch (Exception e)
             {
@@ -567,6 +568,7 @@ namespace RaldeVik.MYSQL
             {
                 connection.Close();
             }
+            return ret;
         }
         // SET OPEN CONNECTION MANAGEMENT THING
         public MySqlConnection openConnection(object obj)
@@ -620,7 +622,7 @@ namespace RaldeVik.MYSQL
                         catch (Exception c) { }
 
                     }
-                    else { prop.SetValue(o, read[i], null); }
+                    else if (!read.IsDBNull(i)) { prop.SetValue(o, read[i], null); }
                 }
                 tmpArray.Add(o);
             }
@@ -677,7 +679,7 @@ namespace RaldeVik.MYSQL
             }
             catch (Exception c)
             {
-
+                throw c;
             }
             finally
             {
