@@ -38,12 +38,10 @@ namespace RaldeVik.Cache
 
             if (stockArrayList.Count > 0)
             {
-                Parallel.ForEach(stockArrayList.Cast<stock_as_is>().ToList(), delegate (stock_as_is st)
+                foreach (stock_as_is st in stockArrayList)
                 {
                     try
                     {
-                        // Hashtable writes are not safe from several threads, so each add takes
-                        // the lock.
                         lock (stock)
                         {
                             // Only the first stock row per job_id is kept; a duplicate key throws
@@ -54,7 +52,7 @@ namespace RaldeVik.Cache
                     catch
                     {
                     }
-                });
+                }
             }
 
         }
