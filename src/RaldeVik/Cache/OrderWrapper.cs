@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Drawing;
 using RaldeVik.Objects;
 
@@ -42,12 +41,9 @@ namespace RaldeVik.Cache
                 {
                     try
                     {
-                        lock (stock)
-                        {
-                            // Only the first stock row per job_id is kept; a duplicate key throws
-                            // and is swallowed.
-                            stock.Add(st.job_id, st);
-                        }
+                        // Only the first stock row per job_id is kept; a duplicate key throws
+                        // and is swallowed.
+                        stock.Add(st.job_id, st);
                     }
                     catch
                     {
