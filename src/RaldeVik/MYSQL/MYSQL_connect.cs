@@ -377,10 +377,6 @@ namespace RaldeVik.MYSQL
         public object save(object obj)
         {
             object Result = null;
-            if (obj.GetType() == typeof(Order_Stock))
-            {
-                bool temp = ((Order_Stock)obj).is_ghost;
-            }
             IEnumerable<PropertyInfo> props = obj.GetType().GetProperties().Where(p => p.CanRead && p.CanWrite);
             foreach (PropertyInfo prop in props)
             {
@@ -408,9 +404,7 @@ namespace RaldeVik.MYSQL
         /// <returns></returns>
         public bool CheckTrue(object obj, string call)
         {
-            ArrayList arrList = retrieveAll(obj, call);
-            bool hasData = arrList.Count > 0 ? true : false;
-            return hasData;
+            return retrieveAll(obj, call).Count > 0;
         }
          
         /// <summary>
@@ -477,7 +471,7 @@ namespace RaldeVik.MYSQL
                 //FINALLY RETURN THE NEW ID OBJECT . THE ROW WITH THE ID THAT THIS INSERT GOT
                 tmp = retrieveAll(obj, "WHERE id = " + command.LastInsertedId)[0];
             }
-            catch (Exception e)
+            catch
             {
                 MessageBox.Show("ERROR ON SAVE!\nPlease contact support");
             }
@@ -501,7 +495,7 @@ namespace RaldeVik.MYSQL
                 Type q = obj.GetType();
                 long l = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfff"));
 
-                string str = "UPDATE " + q.Name.ToString().ToLower() + " SET ";
+                string str = "UPDATE " + q.Name.ToLower() + " SET ";
                 IList<PropertyInfo> props = new List<PropertyInfo>(q.GetProperties());
                 string param = "";
                 int pCount = props.Count;
@@ -513,8 +507,7 @@ namespace RaldeVik.MYSQL
                     Console.WriteLine(prop.Name);
                     if (prop.Name != "id" && prop.Name != "created" && prop.Name != "modified")
                     {
-                        object valueOf = prop.GetValue(obj, null);
-                        string name = prop.Name.ToString();
+                        string name = prop.Name;
                         param = "@" + name;
                         str += "`" + name + "` = " + param + " ";
                     }
@@ -536,7 +529,7 @@ namespace RaldeVik.MYSQL
                     if (prop.Name != "id" && prop.Name != "created" && prop.Name != "modified")
                     {
                         object Fvalue = prop.GetValue(obj, null);
-                        string pName = prop.Name.ToString();
+                        string pName = prop.Name;
                         param = "@" + pName;
                         try
                         {
@@ -560,7 +553,7 @@ namespace RaldeVik.MYSQL
                 command.ExecuteNonQuery();
                 ret = true;
             }
-            catch (Exception e)
+            catch
             {
                 MessageBox.Show("ERROR ON SAVE!\nPlease contact support");
             }
@@ -601,8 +594,6 @@ namespace RaldeVik.MYSQL
         {
             ArrayList tmpArray = new ArrayList();
             Type objType = obj.GetType();
-            IEnumerable<PropertyInfo> props = Activator.CreateInstance(objType).GetType().GetProperties().Where(p => p.CanRead && p.CanWrite);
-
             while (read.Read())
             {
                 object o = Activator.CreateInstance(objType);
@@ -619,7 +610,7 @@ namespace RaldeVik.MYSQL
                         {
                             prop.SetValue(o, Convert.ToInt64(dta), null);
                         }
-                        catch (Exception c) { }
+                        catch { }
 
                     }
                     else if (!read.IsDBNull(i)) { prop.SetValue(o, read[i], null); }
@@ -638,7 +629,7 @@ namespace RaldeVik.MYSQL
                 connection.Open();
                 if (connection.State == ConnectionState.Open) { ret = true; }
             }
-            catch (Exception e)
+            catch
             {
 
             }
