@@ -417,9 +417,9 @@ namespace RaldeVik.MYSQL
             object tmp = null;
             try
             {
-                Type q = obj.GetType();//reflecting current class
+                Type type = obj.GetType();//reflecting current class
                                        // build millisecond timestamp
-                long l = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfff"));
+                long timestamp = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfff"));
 
                 connection = openConnection(obj);//OPENING CONNECTION FRESHLY TO START FROM ZERO
                 command = connection.CreateCommand();//CREATING COMMMAND ON FRESH CONNECTION
@@ -427,7 +427,7 @@ namespace RaldeVik.MYSQL
                 connection.Open();//OPENING CONNECTION
 
                 //START 
-                string str = "INSERT INTO `" + q.Name.ToLower() + "` VALUES(";//INSERT INTO `<<CLASS>>` VALUES(
+                string str = "INSERT INTO `" + type.Name.ToLower() + "` VALUES(";//INSERT INTO `<<CLASS>>` VALUES(
                 IEnumerable<PropertyInfo> props = obj.GetType().GetProperties().Where(p => p.CanRead && p.CanWrite);//GETTING ALL PUBLIC PROPERTIES AVAILABLE
                 str += "@id, @created, @modified, @deleted ";//ADDING DEFAULT DATA TIMESTAMP FOR CREATED , MODIFIED AND THE ID AND WITHIN THIS FUNC DELETED IS HADNLED BY DEFAULT
                 foreach (PropertyInfo prop in props)
@@ -443,24 +443,24 @@ namespace RaldeVik.MYSQL
                 //ADDING VALUES TO THE INSERT CUSTOM VALUES
                 foreach (PropertyInfo prop in props)
                 {
-                    string t = "";
+                    string value = "";
 
 
                     try
                     {
-                        t = prop.GetValue(obj, null).ToString();
+                        value = prop.GetValue(obj, null).ToString();
                     }
                     catch { }
                     // add created and modified information in the created object
-                    if (prop.Name == "created" || prop.Name == "modified") { t = l.ToString(); }
+                    if (prop.Name == "created" || prop.Name == "modified") { value = timestamp.ToString(); }
 
                     if (prop.GetValue(obj, null) == null)
                     {
-                        command.Parameters.AddWithValue("@" + prop.Name, t);
+                        command.Parameters.AddWithValue("@" + prop.Name, value);
                     }
                     else
                     {
-                        if (prop.Name == "created" || prop.Name == "modified") { command.Parameters.AddWithValue("@" + prop.Name, t); }
+                        if (prop.Name == "created" || prop.Name == "modified") { command.Parameters.AddWithValue("@" + prop.Name, value); }
                         else { command.Parameters.AddWithValue("@" + prop.Name, prop.GetValue(obj, null)); }
                     }
 
@@ -492,11 +492,11 @@ namespace RaldeVik.MYSQL
                 connection.Open();//OPENING CONNECTION
                 command = connection.CreateCommand();//CREATING COMMMAND ON FRESH CONNECTION
                                                      //CONSTRUCTING UPDATE STRING
-                Type q = obj.GetType();
-                long l = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfff"));
+                Type type = obj.GetType();
+                long timestamp = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfff"));
 
-                string str = "UPDATE " + q.Name.ToLower() + " SET ";
-                IList<PropertyInfo> props = new List<PropertyInfo>(q.GetProperties());
+                string str = "UPDATE " + type.Name.ToLower() + " SET ";
+                IList<PropertyInfo> props = new List<PropertyInfo>(type.GetProperties());
                 string param = "";
                 int pCount = props.Count;
                 int i = 0;
@@ -521,7 +521,7 @@ namespace RaldeVik.MYSQL
                         primaryKey = prop.GetValue(obj, null).ToString();
                     }
                 }
-                str += ", modified = " + l.ToString() + " WHERE id = " + primaryKey;
+                str += ", modified = " + timestamp.ToString() + " WHERE id = " + primaryKey;
 
                 //COMPLETING UPDATE STRING NOW PROCEED WITH VALUES MAPPING
                 foreach (PropertyInfo prop in props)
