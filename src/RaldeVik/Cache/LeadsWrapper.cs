@@ -11,7 +11,7 @@ namespace RaldeVik.Cache
         /// Index 0 is null, so a status value of 0 paints nothing; values past 6 fall outside the
         /// array.
         /// </summary>
-        public static Brush[] STAUTS_BRUSH = new Brush[] { null, Brushes.LimeGreen, Brushes.Tomato, Brushes.Yellow, Brushes.Purple, Brushes.Blue, Brushes.SlateBlue};
+        public static Brush[] STATUS_BRUSH = new Brush[] { null, Brushes.LimeGreen, Brushes.Tomato, Brushes.Yellow, Brushes.Purple, Brushes.Blue, Brushes.SlateBlue};
         /// <summary>
         /// Index 0 is null, so only value 1 gets an orange brush.
         /// </summary>
