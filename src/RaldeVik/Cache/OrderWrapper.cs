@@ -58,36 +58,36 @@ namespace RaldeVik.Cache
             // Null means read jobs from the shared cache instead of the given table.
             if (jobsTable == null)
             {
-                foreach (JobsWrapper jobTable in RaldeVikCache.getCache().RaldeVikWrapper.Jobs.Values)
+                foreach (JobsWrapper jobWrapper in RaldeVikCache.getCache().RaldeVikWrapper.Jobs.Values)
                 {
-                    if (jobTable.job.order == this.order.id)
+                    if (jobWrapper.job.order == this.order.id)
                     {
-                        if (jobTable.job.deleted == "no")
+                        if (jobWrapper.job.deleted == "no")
                         {
                             // Add throws if the same job id shows up twice among the scanned
                             // values.
-                            this.Jobs.Add(jobTable.job.id, jobTable);
+                            this.Jobs.Add(jobWrapper.job.id, jobWrapper);
                         }
                         else
                         {
-                            this.Jobs.Remove(jobTable.job.id);
+                            this.Jobs.Remove(jobWrapper.job.id);
                         }
                     }
                 }
             }
             else
             {
-                foreach (JobsWrapper jobTable in jobsTable.Values)
+                foreach (JobsWrapper jobWrapper in jobsTable.Values)
                 {
-                    if (jobTable.job.order == this.order.id)
+                    if (jobWrapper.job.order == this.order.id)
                     {
-                        if (jobTable.job.deleted == "no")
+                        if (jobWrapper.job.deleted == "no")
                         {
-                            this.Jobs.Add(jobTable.job.id, jobTable);
+                            this.Jobs.Add(jobWrapper.job.id, jobWrapper);
                         }
                         else
                         {
-                            this.Jobs.Remove(jobTable.job.id);
+                            this.Jobs.Remove(jobWrapper.job.id);
                         }
                     }
                 }
