@@ -1,7 +1,7 @@
 namespace RaldeVik.Objects
 {
     /// <summary>
-    /// A stock order: the table order_stock. is_ghost is a field, not a column.
+    /// A stock order: the table order_stock.
     /// </summary>
     public class Order_Stock
     {
@@ -10,6 +10,5 @@ namespace RaldeVik.Objects
         public long modified { get; set; }
         public string deleted { get; set; } = "no";
         public string stockName { get; set; }
-        public bool is_ghost;
     }
 }
